@@ -41,10 +41,12 @@ namespace Library
             return replaced;
         }
         
+        // Each Forms overload stands first: mono tries overloads in declared order and fails at a
+        // WPF one, since WPF is missing there.
         /// <summary>
         /// Returns -1 when nothing matches. Every item must be a StateItem or the cast throws.
         /// </summary>
-        public int GetStateIndex( System.Windows.Controls.ComboBox drop, string s_code)
+        public int GetStateIndex( System.Windows.Forms.ComboBox drop, string s_code)
         {
             int idx = -1;
             for (int f = drop.Items.Count, i=0;i<f;i++)
@@ -57,7 +59,7 @@ namespace Library
             }
             return idx;
         }
-        public int GetStateIndex( System.Windows.Forms.ComboBox drop, string s_code)
+        public int GetStateIndex( System.Windows.Controls.ComboBox drop, string s_code)
         {
             int idx = -1;
             for (int f = drop.Items.Count, i=0;i<f;i++)
@@ -75,19 +77,6 @@ namespace Library
         /// Falls back from s_code to Default to the first item. An empty dropdown still throws,
         /// because index 0 does not exist.
         /// </summary>
-        public StateItem GetStateItem( System.Windows.Controls.ComboBox drop, string s_code)
-        {
-            int idx = GetStateIndex( drop, s_code);
-            // if not found, look for the default
-            if (idx == -1)
-            {
-                idx = GetStateIndex( drop, Default);
-                // still not found? just use the first one
-                if (idx == -1)
-                    idx = 0;
-            }
-            return (StateItem)drop.Items[idx];
-        }
         public StateItem GetStateItem(System.Windows.Forms.ComboBox drop, string s_code)
         {
             int idx = GetStateIndex(drop, s_code);
@@ -95,6 +84,19 @@ namespace Library
             if (idx == -1)
             {
                 idx = GetStateIndex(drop, Default);
+                // still not found? just use the first one
+                if (idx == -1)
+                    idx = 0;
+            }
+            return (StateItem)drop.Items[idx];
+        }
+        public StateItem GetStateItem( System.Windows.Controls.ComboBox drop, string s_code)
+        {
+            int idx = GetStateIndex( drop, s_code);
+            // if not found, look for the default
+            if (idx == -1)
+            {
+                idx = GetStateIndex( drop, Default);
                 // still not found? just use the first one
                 if (idx == -1)
                     idx = 0;

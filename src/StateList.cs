@@ -159,17 +159,19 @@ namespace Library
             return idx;
         }
 
+        // The Forms overload stands first: mono tries overloads in declared order and fails at a
+        // WPF one, since WPF is missing there.
         /// <summary>
         /// Appends without clearing, so calling it twice lists every state twice. The same
         /// StateItem objects are shared with the dropdown, not copied.
         /// </summary>
-        public void DropFill( System.Windows.Controls.ComboBox drop )
+        public void DropFill( System.Windows.Forms.ComboBox drop )
         {
             for (int i=0, f=States.Count;i<f;i++)
                 drop.Items.Add(States[i]);
         }
 
-        public void DropFill( System.Windows.Forms.ComboBox drop )
+        public void DropFill( System.Windows.Controls.ComboBox drop )
         {
             for (int i=0, f=States.Count;i<f;i++)
                 drop.Items.Add(States[i]);
