@@ -128,7 +128,7 @@ namespace Library
                     {
                         StateItem item0 = (StateItem)States[j];
                         StateItem item1 = (StateItem)States[j + 1];
-                        if (item0.Compare(item1) == 1)
+                        if (item0.Compare(item1) > 0)
                         {
                             States[j] = item1;
                             States[j + 1] = item0;
