@@ -47,8 +47,7 @@ namespace Library
         /// </summary>
         public int Compare( StateItem that)
         {
-            int i = String.Compare( StateName, that.StateName, true);
-            return i;
+            return String.Compare( StateName, that.StateName, true);
         }
         /// <summary>
         /// Dropdowns show the code, not the name, since they draw items with ToString.
